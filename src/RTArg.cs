@@ -1,0 +1,101 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Zalvarex.RTArgAsm
+{
+    public class RTArg : IDisposable
+    {
+        private unsafe Argument* m_argument = null;
+
+        public RTArg()
+        {
+        }
+
+        private unsafe void DestroyArgument()
+        {
+            Argument* pThis;
+
+            pThis = m_argument;
+            if (pThis != null)
+            {
+                CArgument.tr(pThis);
+                CArgument.delete(pThis);
+            }
+        }
+
+        private unsafe void FinalizeArgument()
+        {
+            Argument* pThis;
+
+            pThis = m_argument;
+            if (pThis != null)
+            {
+                CArgument.tr(pThis);
+                CArgument.delete(pThis);
+            }
+        }
+
+        public unsafe string[] StringValues {
+            get
+            {
+                int num;
+                int count;
+                String[] strings;
+                CStringArray* array;
+
+                // Reads the native string array in place, so m_argument must be non-null here or
+                // this dereferences null.
+                array = (CStringArray*)&m_argument->StringValues;
+                // m_nUpperBound is used as the element count, so an empty array yields an empty
+                // managed array.
+                count = array->m_nUpperBound;
+
+                strings = new String[count];
+
+                for (num = 0; num < count; num++)
+                {
+                    // Repeats the bounds check the native array accessor would make, so an
+                    // out-of-range index raises the same invalid-argument error.
+                    if (num < 0 || num >= array->m_nUpperBound)
+                    {
+                        CArgument.AfxThrowInvalidArgException();
+                        break;
+                    }
+
+                    ATL.CString cstr = array->m_stringArray[num];
+                    strings[num] = new string(CArgument.gcString(ref cstr));
+                }
+
+                return strings;
+            }
+        }
+
+        /// <summary>
+        /// False means a finalizer call, where only native memory may be touched. Both paths free
+        /// the same native object.
+        /// </summary>
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool num)
+        {
+            if (!(bool)num)
+            {
+                FinalizeArgument();
+            }
+            else
+            {
+                Argument* ptr2 = m_argument;
+                if (ptr2 != null)
+                {
+                    CArgument.tr(ptr2);
+                    CArgument.delete(ptr2);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // The native object is already freed, so the finalizer need not run again.
+            GC.SuppressFinalize(this);
+        }
+    }
+}
