@@ -22,6 +22,15 @@ namespace Zalvarex.RTArgAsm
             Marshal.FreeHGlobal((IntPtr)pThis->StringValues.m_stringArray);
         }
 
+        public static unsafe Argument* @new()
+        {
+            Argument* pThis;
+
+            pThis = (Argument*)Marshal.AllocHGlobal(sizeof(Argument));
+            *pThis = default;
+            return pThis;
+        }
+
         public static unsafe void delete(Argument* pThis)
         {
             Marshal.FreeHGlobal((IntPtr)pThis);

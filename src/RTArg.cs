@@ -7,8 +7,14 @@ namespace Zalvarex.RTArgAsm
     {
         private unsafe Argument* m_argument = null;
 
-        public RTArg()
+        public unsafe RTArg()
         {
+            m_argument = CArgument.@new();
+        }
+
+        ~RTArg()
+        {
+            Dispose(false);
         }
 
         private unsafe void DestroyArgument()
@@ -43,8 +49,7 @@ namespace Zalvarex.RTArgAsm
                 String[] strings;
                 CStringArray* array;
 
-                // Reads the native string array in place, so m_argument must be non-null here or
-                // this dereferences null.
+                // Reads the native string array in place; the constructor made m_argument.
                 array = (CStringArray*)&m_argument->StringValues;
                 // m_nUpperBound is used as the element count, so an empty array yields an empty
                 // managed array.
