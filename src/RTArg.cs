@@ -92,6 +92,7 @@ namespace Zalvarex.RTArgAsm
                 {
                     CArgument.tr(ptr2);
                     CArgument.delete(ptr2);
+                    m_argument = null;
                 }
             }
         }

@@ -21,5 +21,6 @@ public class RTArgTests
 
         Assert.Equal(new[] { "first", "zweite Größe" }, arg.StringValues);
         arg.Dispose();
+        arg.Dispose();
     }
 }
