@@ -79,19 +79,19 @@ namespace Zalvarex.RTArgAsm
         /// False means a finalizer call, where only native memory may be touched. Both paths free
         /// the same native object.
         /// </summary>
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool num)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!(bool)num)
+            if (!disposing)
             {
                 FinalizeArgument();
             }
             else
             {
-                Argument* ptr2 = m_argument;
-                if (ptr2 != null)
+                Argument* pThis = m_argument;
+                if (pThis != null)
                 {
-                    CArgument.tr(ptr2);
-                    CArgument.delete(ptr2);
+                    CArgument.tr(pThis);
+                    CArgument.delete(pThis);
                     m_argument = null;
                 }
             }
