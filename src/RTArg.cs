@@ -50,7 +50,7 @@ namespace Zalvarex.RTArgAsm
                 CStringArray* array;
 
                 // Reads the native string array in place; the constructor made m_argument.
-                array = (CStringArray*)&m_argument->StringValues;
+                array = &m_argument->StringValues;
                 // m_nUpperBound is used as the element count, so an empty array yields an empty
                 // managed array.
                 count = array->m_nUpperBound;
@@ -67,8 +67,7 @@ namespace Zalvarex.RTArgAsm
                         break;
                     }
 
-                    ATL.CString cstr = array->m_stringArray[num];
-                    strings[num] = new string(CArgument.gcString(ref cstr));
+                    strings[num] = new string(CArgument.gcString(ref array->m_stringArray[num]));
                 }
 
                 return strings;
