@@ -11,7 +11,7 @@ namespace Zalvarex.RTArgAsm
         /// <summary>
         /// The native destructor: frees each string of StringValues, then the array buffer.
         /// </summary>
-        public static unsafe void tr(Argument* pThis)
+        public static unsafe void dtor(Argument* pThis)
         {
             int num;
 

@@ -24,7 +24,7 @@ namespace Zalvarex.RTArgAsm
             pThis = m_argument;
             if (pThis != null)
             {
-                CArgument.tr(pThis);
+                CArgument.dtor(pThis);
                 CArgument.delete(pThis);
             }
         }
@@ -36,7 +36,7 @@ namespace Zalvarex.RTArgAsm
             pThis = m_argument;
             if (pThis != null)
             {
-                CArgument.tr(pThis);
+                CArgument.dtor(pThis);
                 CArgument.delete(pThis);
             }
         }
@@ -89,7 +89,7 @@ namespace Zalvarex.RTArgAsm
                 Argument* pThis = m_argument;
                 if (pThis != null)
                 {
-                    CArgument.tr(pThis);
+                    CArgument.dtor(pThis);
                     CArgument.delete(pThis);
                     m_argument = null;
                 }
