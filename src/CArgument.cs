@@ -15,7 +15,7 @@ namespace Zalvarex.RTArgAsm
         {
             int num;
 
-            for (num = 0; num < pThis->StringValues.m_nUpperBound; num++)
+            for (num = 0; num < pThis->StringValues.m_nSize; num++)
             {
                 Marshal.FreeHGlobal((IntPtr)pThis->StringValues.m_stringArray[num].m_pszData);
             }

@@ -51,9 +51,9 @@ namespace Zalvarex.RTArgAsm
 
                 // Reads the native string array in place; the constructor made m_argument.
                 array = &m_argument->StringValues;
-                // m_nUpperBound is used as the element count, so an empty array yields an empty
+                // m_nSize is used as the element count, so an empty array yields an empty
                 // managed array.
-                count = array->m_nUpperBound;
+                count = array->m_nSize;
 
                 strings = new String[count];
 
@@ -61,7 +61,7 @@ namespace Zalvarex.RTArgAsm
                 {
                     // Repeats the bounds check the native array accessor would make, so an
                     // out-of-range index raises the same invalid-argument error.
-                    if (num < 0 || num >= array->m_nUpperBound)
+                    if (num < 0 || num >= array->m_nSize)
                     {
                         CArgument.AfxThrowInvalidArgException();
                         break;

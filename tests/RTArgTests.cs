@@ -17,7 +17,7 @@ public class RTArgTests
         native->StringValues.m_stringArray = (ATL.CString*)Marshal.AllocHGlobal(2 * sizeof(ATL.CString));
         native->StringValues.m_stringArray[0].m_pszData = (char*)Marshal.StringToHGlobalUni("first");
         native->StringValues.m_stringArray[1].m_pszData = (char*)Marshal.StringToHGlobalUni("zweite Größe");
-        native->StringValues.m_nUpperBound = 2;
+        native->StringValues.m_nSize = 2;
 
         Assert.Equal(new[] { "first", "zweite Größe" }, arg.StringValues);
         arg.Dispose();
